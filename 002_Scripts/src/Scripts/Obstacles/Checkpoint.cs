@@ -1,0 +1,9 @@
+using UnityEngine;
+[System.Serializable]
+public class Checkpoint : MonoBehaviour
+{
+	// runs whenever an object collides with this one
+	public void OnTriggerEnter ( Collider other  ){
+		if (other.tag == "Player") (((CheckpointSaver)other.GetComponent(typeof(CheckpointSaver)))).LastCheckpointPosition = transform;
+	}
+}
