@@ -26,7 +26,7 @@ public class DoorOpener : MonoBehaviour {
 	
 	void OnTriggerExit (Collider other)
 	{
-		if (!other.CompareTag("Flashlight"))
+		if (!other.CompareTag("Flashlight") || other.GetComponent<Flashlight>().Color != Color && Color != "any")
 		{
 			return;
 		}
