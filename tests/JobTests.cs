@@ -89,11 +89,16 @@ public class JobTests : SceneTest
 	public void Job05_RemoverTakesTheCurrentColourAndTheLightMovesOn()
 	{
 		var player = Player("green");
+		player.AddFlashlight("red");
 		var remover = Add<FlashlightRemover>("Remover");
 		remover.Color = "green";
 		Touch(remover, player);
-		Assert.Equal(new[] { "white" }, player.foundFlashlights);
-		Assert.Equal("white", Light(player).Color);
+		Assert.Equal(new[] { "white", "red" }, player.foundFlashlights);
+		Assert.Equal("red", Light(player).Color);
+		player.RemoveFlashlight("white");
+		player.RemoveFlashlight("red");
+		Press("e");
+		Assert.Empty(player.foundFlashlights);
 	}
 
 	[Fact]

@@ -43,12 +43,12 @@ public class FlashlightController : MonoBehaviour {
 	
 	public void RemoveFlashlight(string colorName)
 	{
-		foundFlashlights.Remove(colorName);
-		
 		if (currentColor == colorName)
 		{
 			CycleColor();
 		}
+		
+		foundFlashlights.Remove(colorName);
 	}
 	
 	private void CycleColor()
@@ -69,7 +69,10 @@ public class FlashlightController : MonoBehaviour {
 			}
 		}
 		
-		SetColor(foundFlashlights.First());
+		if (foundFlashlights.Any())
+		{
+			SetColor(foundFlashlights.First());
+		}
 	}
 
     public void SetColor(string colorName)
