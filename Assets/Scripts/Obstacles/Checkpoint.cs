@@ -4,6 +4,6 @@ public class Checkpoint : MonoBehaviour
 {
 	// runs whenever an object collides with this one
 	public void OnTriggerEnter ( Collider other  ){
-		if (other.tag == "Player") (((CheckpointSaver)other.GetComponent(typeof(CheckpointSaver)))).LastCheckpointPosition = transform;
+		if (other.tag == "Player") other.GetComponent<CheckpointSaver>().LastCheckpointPosition = transform;
 	}
 }

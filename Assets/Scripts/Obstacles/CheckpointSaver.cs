@@ -11,10 +11,10 @@ public Transform LastCheckpointPosition;
        transform.position = new Vector3(LastCheckpointPosition.position.x, LastCheckpointPosition.position.y+3, 3.9f);
        
         
-			SmoothFollow2 smoothCam = (SmoothFollow2)(GameObject.Find("Main Camera")).GetComponent(typeof(SmoothFollow2));
+			SmoothFollow2 smoothCam = GameObject.Find("Main Camera").GetComponent<SmoothFollow2>();
      smoothCam.target = transform;
      
-     gameObject.audio.clip = (((PlayerSounds)gameObject.GetComponent(typeof(PlayerSounds)))).DeathSound;
+     gameObject.audio.clip = gameObject.GetComponent<PlayerSounds>().DeathSound;
 		gameObject.audio.Play();
 	}
 	}

@@ -7,7 +7,7 @@ public class DeathZone : MonoBehaviour
 	
 	// runs whenever an object collides with this one
 	public void OnTriggerEnter ( Collider other  ){
-		if (other.tag == "Player") (((CheckpointSaver)other.GetComponent(typeof(CheckpointSaver)))).Respawn();
+		if (other.tag == "Player") other.GetComponent<CheckpointSaver>().Respawn();
 	}
 
 	}

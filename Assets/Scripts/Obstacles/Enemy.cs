@@ -28,7 +28,7 @@ public AudioClip StompSound;
 		sca.y = scaler;
 		transform.localScale = sca;
 		fall = true;
-		((PlatformMover)gameObject.GetComponent(typeof(PlatformMover))).step = 0;
+		gameObject.GetComponent<PlatformMover>().step = 0;
 		
 		stomp = false;
 		
@@ -50,6 +50,6 @@ if(transform.position.y < (-1000))Destroy(gameObject);
 	}
 	// runs whenever an object collides with this one
 	public void OnTriggerEnter ( Collider other  ){
-		if(!stomp)if (other.tag == "Player") (((CheckpointSaver)other.GetComponent(typeof(CheckpointSaver)))).Respawn();
+		if(!stomp)if (other.tag == "Player") other.GetComponent<CheckpointSaver>().Respawn();
 	}
 	}

@@ -8,7 +8,7 @@ public class HoverZone : MonoBehaviour
 	// runs whenever an object stays inside of the object this script is on
 	public void OnTriggerStay ( Collider other  ){
 	//adds hoverForce*Y to vector3(0,0,0)
-		(other.rigidbody as Rigidbody).AddForce (
-			Vector3 .  up  * hoverForce, ForceMode.Acceleration);
+		other.rigidbody.AddForce (
+			Vector3.up * hoverForce, ForceMode.Acceleration);
 	}
 	}

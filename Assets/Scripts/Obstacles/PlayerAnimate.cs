@@ -9,7 +9,7 @@ public class PlayerAnimate : MonoBehaviour
 		
 	public void Update (){
 	// gets the AnimateTexture component on this object
-				var sc = ((AnimateTexture)(gameObject.GetComponent(typeof(AnimateTexture))));
+				var sc = gameObject.GetComponent<AnimateTexture>();
 	//	if a is presed
 	if (Input.GetKey("a"))
 			//make the row number == one
