@@ -13,18 +13,16 @@ public float X;
 	//if a is pressed, do this
 	if (Input.GetKey("a")){
 //vector3
-		var plrx = X;
-		var plrscale = transform.localScale;
-		plrscale.x = plrx;
-		transform.localScale = plrscale;
+		var scale = transform.localScale;
+		scale.x = X;
+		transform.localScale = scale;
 		}
 //if d is pressed, go the opposite way
 		else if (Input.GetKey("d")){
 //vector3
-		var ss = -(X);
-		var plrmax = transform.localScale;
-		plrmax.x = ss;
-		transform.localScale = plrmax;
+		var scale = transform.localScale;
+		scale.x = -X;
+		transform.localScale = scale;
 		}
 	}
 	}

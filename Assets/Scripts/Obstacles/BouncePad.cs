@@ -12,14 +12,12 @@ public class BouncePad : MonoBehaviour
 		// find the main Player
 		GameObject Player = GameObject.FindGameObjectWithTag("Player");
 		
-		// BounceAmount is the amount used to multiply the Y by
-		var upped = BounceAmount;
-		// sets the y speed of the player to 'upped'
-		Component cmc = Player.GetComponent("CharacterMotor");
-		object movement = UnityScript.Lang.UnityRuntimeServices.GetProperty(cmc, "movement");
+		// sets the y speed of the player to BounceAmount
+		Component motor = Player.GetComponent("CharacterMotor");
+		object movement = UnityScript.Lang.UnityRuntimeServices.GetProperty(motor, "movement");
 		object velocity = UnityScript.Lang.UnityRuntimeServices.GetProperty(movement, "velocity");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(velocity, "y", upped);
-		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(movement, "velocity", velocity), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cmc, "movement", movement)});
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(velocity, "y", BounceAmount);
+		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(movement, "velocity", velocity), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(motor, "movement", movement)});
 }
 
 	}

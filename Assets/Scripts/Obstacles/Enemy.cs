@@ -18,15 +18,13 @@ public AudioClip StompSound;
 //if the stomp variable is true, run the stomp code and encode that it is false afterwards
     		if(stomp){
 		//vector3
-		var transz3 = 4;
 		var pos = transform.position;
-		pos.z = transz3;
+		pos.z = 4;
 		transform.position = pos;
 		//vector3
-		var scaler = transform.localScale.y/2;
-		var sca = transform.localScale;
-		sca.y = scaler;
-		transform.localScale = sca;
+		var scale = transform.localScale;
+		scale.y /= 2;
+		transform.localScale = scale;
 		fall = true;
 		gameObject.GetComponent<PlatformMover>().step = 0;
 		
@@ -39,10 +37,9 @@ public AudioClip StompSound;
 
 if(fall){
 //vector3
-		var posy = transform.position.y-.2f;
-		var posa = transform.position;
-		posa.y = posy;
-		transform.position = posa;
+		var pos = transform.position;
+		pos.y -= .2f;
+		transform.position = pos;
 		}
 
 if(transform.position.y < (-1000))Destroy(gameObject);

@@ -43,57 +43,49 @@ public bool Left;
 	}
 if(Vert)if (!Down)if (!max){
 		//vector3
-		var posy = transform.position.y + step;
-		var posz = transform.position;
-		posz.y = posy;
-		transform.position = posz;
+		var pos = transform.position;
+		pos.y += step;
+		transform.position = pos;
 	}else{
 		//vector3
-		var posya = transform.position.y - step;
-		var posa = transform.position;
-		posa.y = posya;
-		transform.position = posa;
+		var pos = transform.position;
+		pos.y -= step;
+		transform.position = pos;
 		Down = true;
 	}else if (min){
 		//vector3
-		var posyb = transform.position.y + step;
-		var posb = transform.position;
-		posb.y = posyb;
-		transform.position = posb;
+		var pos = transform.position;
+		pos.y += step;
+		transform.position = pos;
 		Down = false;
 		}else{
 		//vector3
-		var posyc = transform.position.y - step;
-		var posc = transform.position;
-		posc.y = posyc;
-		transform.position = posc;}
+		var pos = transform.position;
+		pos.y -= step;
+		transform.position = pos;}
 
 if(!Vert)if (!Left)if (!max){
 		//vector3
-		var posx = transform.position.x + step;
-		var posd = transform.position;
-		posd.x = posx;
-		transform.position = posd;
+		var pos = transform.position;
+		pos.x += step;
+		transform.position = pos;
 	}else{
 		//vector3
-		var posax = transform.position.x - step;
-		var posa1 = transform.position;
-		posa1.x = posax;
-		transform.position = posa1;
+		var pos = transform.position;
+		pos.x -= step;
+		transform.position = pos;
 		Left = true;
 	}else if (min){
 		//vector3
-		var posbx = transform.position.x + step;
-		var posb1 = transform.position;
-		posb1.x = posbx;
-		transform.position = posb1;
+		var pos = transform.position;
+		pos.x += step;
+		transform.position = pos;
 		Left = false;
 		}else{
 		//vector3
-		var posc1y = transform.position.x - step;
-		var posc1 = transform.position;
-		posc1.x = posc1y;
-		transform.position = posc1;}
+		var pos = transform.position;
+		pos.x -= step;
+		transform.position = pos;}
 		
 
 	}

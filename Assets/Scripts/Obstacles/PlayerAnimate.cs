@@ -9,16 +9,16 @@ public class PlayerAnimate : MonoBehaviour
 		
 	public void Update (){
 	// gets the AnimateTexture component on this object
-				var sc = gameObject.GetComponent<AnimateTexture>();
+				var animateTexture = gameObject.GetComponent<AnimateTexture>();
 	//	if a is presed
 	if (Input.GetKey("a"))
 			//make the row number == one
-			sc.rowNumber = 1;
+			animateTexture.rowNumber = 1;
 	//if d is pressed, set the rownumber to one
-	else if (Input.GetKey("d"))sc.rowNumber = 1;
+	else if (Input.GetKey("d"))animateTexture.rowNumber = 1;
 	//if neither buttons are being pressed, use row zero
 	else {
-	sc.rowNumber = 0;
+	animateTexture.rowNumber = 0;
 	}
 		}
 	}
