@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, numbered as there.
+// One test a job of ../shared/JOBS.md.
 public class JobTests : SceneTest
 {
 	static GameMusic Music()
@@ -17,7 +17,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job01_MenuMusicLoopsStartLoadsTheLevelExitQuits()
+	public void MenuMusicLoopsStartLoadsTheLevelExitQuits()
 	{
 		var menu = Add<MainMenu>("Menu");
 		menu.gameObject.AddComponent<AudioSource>();
@@ -35,7 +35,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job02_MenuCirclesSpawnDriftAndLeave()
+	public void MenuCirclesSpawnDriftAndLeave()
 	{
 		var canvas = Add<RectTransform>("Main Menu Canvas");
 		canvas.sizeDelta = new Vector2(800, 600);
@@ -62,7 +62,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job03_ELightsTheNextColourFound()
+	public void ELightsTheNextColourFound()
 	{
 		var player = Player();
 		player.AddFlashlight("red");
@@ -72,7 +72,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job04_PlayerTakesAPickup()
+	public void PlayerTakesAPickup()
 	{
 		var player = Player();
 		var pickup = Add<FlashlightPickup>("Pickup");
@@ -86,7 +86,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job05_RemoverTakesTheCurrentColourAndTheLightMovesOn()
+	public void RemoverTakesTheCurrentColourAndTheLightMovesOn()
 	{
 		var player = Player("green");
 		player.AddFlashlight("red");
@@ -102,7 +102,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job06_LitCrystalOpensItsDoorAndDarkOneClosesIt()
+	public void LitCrystalOpensItsDoorAndDarkOneClosesIt()
 	{
 		var player = Player("green");
 		var (crystal, door) = Crystal("green");
@@ -119,7 +119,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job07_CrystalShineTurns()
+	public void CrystalShineTurns()
 	{
 		var shine = Add<CrystalShineRotator>("CrystalShine");
 		shine.Speed = 5;
@@ -128,7 +128,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job08_LightOfItsColourMakesTheDoorPassable()
+	public void LightOfItsColourMakesTheDoorPassable()
 	{
 		var player = Player("green");
 		var glass = Glass("green");
@@ -141,7 +141,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job09_ForestMusicFromTheStart()
+	public void ForestMusicFromTheStart()
 	{
 		var music = Music();
 		Frames(1);
@@ -149,7 +149,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job10_BeginningSendsThePlayerBackToCaveMusic()
+	public void BeginningSendsThePlayerBackToCaveMusic()
 	{
 		var player = Player();
 		var beginning = Add<playergoestobeginning>("Cave");
@@ -162,7 +162,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job11_EndFadesThePanelInThenLoadsTheMenu()
+	public void EndFadesThePanelInThenLoadsTheMenu()
 	{
 		var player = Player();
 		var overlay = new GameObject("Overlay");
@@ -182,7 +182,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job12_TextureStepsThroughTheCellsOfTheRowChosenAndWraps()
+	public void TextureStepsThroughTheCellsOfTheRowChosenAndWraps()
 	{
 		var animation = Add<AnimateTexture>("Player");
 		animation.gameObject.AddComponent<MeshRenderer>();
@@ -193,7 +193,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job13_WalkingKeysChooseRowOne()
+	public void WalkingKeysChooseRowOne()
 	{
 		var animation = Add<AnimateTexture>("Player");
 		animation.gameObject.AddComponent<MeshRenderer>();
@@ -207,7 +207,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job14_AMirrorsThePlayerAndDTurnsItBack()
+	public void AMirrorsThePlayerAndDTurnsItBack()
 	{
 		var flip = Add<TextureFlip>("Player");
 		Input.SetKey("a", true);
@@ -220,7 +220,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job15_CameraFollowsAndLooksAtTheTarget()
+	public void CameraFollowsAndLooksAtTheTarget()
 	{
 		var camera = Add<SmoothFollow2>("Main Camera");
 		camera.target = new GameObject("Player").transform;
@@ -234,7 +234,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job16_DeathZoneRespawnsAtTheLastCheckpoint()
+	public void DeathZoneRespawnsAtTheLastCheckpoint()
 	{
 		var player = Player();
 		player.GetComponent<PlayerSounds>().DeathSound = new AudioClip();
@@ -249,7 +249,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job17_EnemyKillsUntilStompedThenFallsAway()
+	public void EnemyKillsUntilStompedThenFallsAway()
 	{
 		var player = Player();
 		Add<SmoothFollow2>("Main Camera").target = player.transform;
@@ -280,7 +280,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job18_BouncePadSetsTheMotorsVerticalVelocity()
+	public void BouncePadSetsTheMotorsVerticalVelocity()
 	{
 		var player = Player();
 		var pad = Add<BouncePad>("Pad");
@@ -290,7 +290,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job19_HoverZonePushesABodyUp()
+	public void HoverZonePushesABodyUp()
 	{
 		var body = Add<Rigidbody>("Crate");
 		body.gameObject.AddComponent<Collider>();
@@ -303,7 +303,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job20_PlatformGoesUpAndDownBetweenItsBounds()
+	public void PlatformGoesUpAndDownBetweenItsBounds()
 	{
 		var platform = Add<PlatformMover>("Platform");
 		platform.Vert = true;
